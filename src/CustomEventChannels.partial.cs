@@ -11,7 +11,7 @@ namespace CustomEventChannels.DummyEvent {
         static WEC_EVENTS() {
             // Sessions and readers find the provider by this GUID, so it must differ from the
             // GUIDs of the other fifteen classes.
-            m_provider = new EventProviderVersionTwo( new System.Guid(0x17a89d9f, 0x61d2, 0x4066, new byte[8]{ 0x90, 0x85, 0xb9, 0x74, 0xfd, 0xd1, 0xea, 0x00 }) );
+            m_provider = new EventProviderVersionTwo( new System.Guid("17a89d9f-61d2-4066-9085-b974fdd1ea00") );
         }
         
         /// <summary>
@@ -81,7 +81,7 @@ namespace CustomEventChannels.DummyEvent {
         internal static EventProviderVersionTwo m_provider;
         
         static WEC3_EVENTS() {
-            m_provider = new EventProviderVersionTwo( new System.Guid(0x1e66e2d0, 0x4835, 0x4cc9, new byte[8]{ 0xaa, 0x1d, 0xfe, 0x12, 0xf0, 0xf4, 0xb5, 0x09 }) );
+            m_provider = new EventProviderVersionTwo( new System.Guid("1e66e2d0-4835-4cc9-aa1d-fe12f0f4b509") );
         }
         
         private static System.Diagnostics.Eventing.EventDescriptor DUMMY_EVENT = new System.Diagnostics.Eventing.EventDescriptor(
@@ -201,7 +201,7 @@ namespace CustomEventChannels.DummyEvent {
         internal static EventProviderVersionTwo m_provider;
         
         static WEC7_EVENTS() {
-            m_provider = new EventProviderVersionTwo( new System.Guid(0x0593175a, 0x3838, 0x4f4e, new byte[8]{ 0xab, 0xf2, 0xbb, 0x9d, 0xd7, 0xe1, 0xd4, 0xb2 }) );
+            m_provider = new EventProviderVersionTwo( new System.Guid("0593175a-3838-4f4e-abf2-bb9dd7e1d4b2") );
         }
         
         private static System.Diagnostics.Eventing.EventDescriptor DUMMY_EVENT = new System.Diagnostics.Eventing.EventDescriptor(
@@ -231,7 +231,7 @@ namespace CustomEventChannels.DummyEvent {
         internal static EventProviderVersionTwo m_provider;
         
         static WEC8_EVENTS() {
-            m_provider = new EventProviderVersionTwo( new System.Guid(0x37e559a5, 0x3e9d, 0x44ce, new byte[8]{ 0xb8, 0xf8, 0x43, 0x03, 0x14, 0x16, 0x23, 0x8d }) );
+            m_provider = new EventProviderVersionTwo( new System.Guid("37e559a5-3e9d-44ce-b8f8-43031416238d") );
         }
         
         private static System.Diagnostics.Eventing.EventDescriptor DUMMY_EVENT = new System.Diagnostics.Eventing.EventDescriptor(
@@ -321,7 +321,7 @@ namespace CustomEventChannels.DummyEvent {
         internal static EventProviderVersionTwo m_provider;
         
         static WEC11_EVENTS() {
-            m_provider = new EventProviderVersionTwo( new System.Guid(0x16198c10, 0x2a57, 0x4843, new byte[8]{ 0xa7, 0x10, 0x1d, 0x4e, 0x00, 0xb8, 0x71, 0xa3 }) );
+            m_provider = new EventProviderVersionTwo( new System.Guid("16198c10-2a57-4843-a710-1d4e00b871a3") );
         }
         
         private static System.Diagnostics.Eventing.EventDescriptor DUMMY_EVENT = new System.Diagnostics.Eventing.EventDescriptor(
@@ -411,7 +411,7 @@ namespace CustomEventChannels.DummyEvent {
         internal static EventProviderVersionTwo m_provider;
         
         static WEC14_EVENTS() {
-            m_provider = new EventProviderVersionTwo( new System.Guid(0x0a648014, 0x75bd, 0x4ce4, new byte[8]{ 0x92, 0x58, 0xac, 0xce, 0x11, 0xab, 0xb9, 0x85 }) );
+            m_provider = new EventProviderVersionTwo( new System.Guid("0a648014-75bd-4ce4-9258-acce11abb985") );
         }
         
         private static System.Diagnostics.Eventing.EventDescriptor DUMMY_EVENT = new System.Diagnostics.Eventing.EventDescriptor(
@@ -441,7 +441,7 @@ namespace CustomEventChannels.DummyEvent {
         internal static EventProviderVersionTwo m_provider;
         
         static WEC15_EVENTS() {
-            m_provider = new EventProviderVersionTwo( new System.Guid(0x27156411, 0x2f96, 0x486c, new byte[8]{ 0x83, 0xa4, 0xa4, 0x39, 0x58, 0x65, 0x4c, 0x70 }) );
+            m_provider = new EventProviderVersionTwo( new System.Guid("27156411-2f96-486c-83a4-a43958654c70") );
         }
         
         private static System.Diagnostics.Eventing.EventDescriptor DUMMY_EVENT = new System.Diagnostics.Eventing.EventDescriptor(
@@ -471,7 +471,7 @@ namespace CustomEventChannels.DummyEvent {
         internal static EventProviderVersionTwo m_provider;
         
         static WEC16_EVENTS() {
-            m_provider = new EventProviderVersionTwo( new System.Guid(0x27265cb0, 0x6637, 0x40b4, new byte[8]{ 0x88, 0x42, 0xe2, 0x52, 0x10, 0xd3, 0x86, 0x60 }) );
+            m_provider = new EventProviderVersionTwo( new System.Guid("27265cb0-6637-40b4-8842-e25210d38660") );
         }
         
         private static System.Diagnostics.Eventing.EventDescriptor DUMMY_EVENT = new System.Diagnostics.Eventing.EventDescriptor(
